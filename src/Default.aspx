@@ -108,6 +108,54 @@
                 <asp:Image ID="Image2" runat="server" />
                 <telerik:RadTabStrip ID="RadTabStrip1" runat="server" />
                 <telerik:RadMultiPage ID="RadMultiPage1" runat="server">
+                    <telerik:RadPageView ID="GeneralPageView" runat="server">
+                        <asp:CheckBox ID="MaintenanceMode" runat="server" Text="Maintenance Mode" /><br />
+                        <label>Data Source Restrictions <asp:TextBox ID="DataSourceRestrictions" runat="server" /></label><br />
+                        <label>Quick Responses Protection <asp:TextBox ID="QuickResponsesProtection" runat="server" /></label><br />
+                        <label>Administrator Email <asp:TextBox ID="Administrator" runat="server" /></label>
+                        <asp:HiddenField ID="OriginalAdministrator" runat="server" /><br />
+                        <label>Automatically Import Query String
+                            <asp:DropDownList ID="AutoImportQueryString" runat="server">
+                                <asp:ListItem>Off</asp:ListItem>
+                                <asp:ListItem>Basic</asp:ListItem>
+                                <asp:ListItem>Multiple</asp:ListItem>
+                            </asp:DropDownList></label><br />
+                        <telerik:RadCheckBox ID="AutoImportSaved" runat="server" Text="Use Saved Settings" /><br />
+                        <telerik:RadCheckBox ID="LoginWithProvider" runat="server" Text="Allow Provider Authentication" /><br />
+                        <asp:CheckBox ID="MasksEnabled" runat="server" Text="Enable Masks" /><br />
+                        <asp:CheckBox ID="AutoRefreshQueryData" runat="server" Text="Automatically Refresh Query Data" /><br />
+                        <label>Cache Metadata
+                            <asp:DropDownList ID="MetadataCacheDropdown" runat="server">
+                                <asp:ListItem>disabled</asp:ListItem>
+                                <asp:ListItem>enabled</asp:ListItem>
+                                <asp:ListItem>MetaTempTables</asp:ListItem>
+                            </asp:DropDownList></label><br />
+                        <asp:CheckBox ID="EnableTitleLogo" runat="server" Text="Enable Title Logo" /><br />
+                        <asp:CheckBox ID="LogoEnable" runat="server" Text="Enable Logo" /><br />
+                        <asp:CheckBox ID="ExportAutoDownload" runat="server" Text="Automatically Download Exports" /><br />
+                        <asp:CheckBox ID="AuthenticationlessResources" runat="server" Text="Authenticationless Resources" /><br />
+                        <label>Data Mode <asp:TextBox ID="ServerDataIsolationModel" runat="server" /></label><br />
+                        <label>Widget Execution <asp:TextBox ID="DynamicExecute" runat="server" /></label><br />
+                        <label>Technical Error Report URL <asp:TextBox ID="BugReport" runat="server" /></label><br />
+                        <label>Export Window Size <asp:TextBox ID="ExportWindowsSize" runat="server" /></label><br />
+                        <label>Feedback Protection <asp:TextBox ID="FeedbackProtection" runat="server" /></label><br />
+                        <label>Contact Us Email <asp:TextBox ID="ContactUs" runat="server" /></label><br />
+                        <label>Usage Tracking URL <asp:TextBox ID="UsageTracking" runat="server" /></label><br />
+                        <label>New Server <asp:TextBox ID="NewServer" runat="server" /></label><br />
+                        <label>New Data Source <asp:TextBox ID="NewDataSource" runat="server" /></label>
+                    </telerik:RadPageView>
+                    <telerik:RadPageView ID="EmailPageView" runat="server">
+                        <label>From Email <asp:TextBox ID="EmailSender" runat="server" /></label><br />
+                        <label>Email Reply-To <asp:TextBox ID="EmailReplyTo" runat="server" /></label><br />
+                        <label>Host Name <asp:TextBox ID="SmtpServer" runat="server" /></label><br />
+                        <label>Server Port <asp:TextBox ID="SmtpPort" runat="server" /></label><br />
+                        <telerik:RadCheckBox ID="EmailEnableSSL" runat="server" Text="Enable SSL" /><br />
+                        <label>Authentication <asp:TextBox ID="EmailAuthentication" runat="server" /></label><br />
+                        <label>Authentication Password <asp:TextBox ID="EmailAuthenticationPassword" runat="server" /></label><br />
+                        <asp:CheckBox ID="SmtpEmailConfirmation" runat="server" Text="Send Email Confirmation" /><br />
+                        <label>Email Confirmation Subject <asp:TextBox ID="SmtpEmailConfirmationSubject" runat="server" /></label><br />
+                        Login Username <telerik:RadEditor ID="LoginUsernameEditor" runat="server" />
+                    </telerik:RadPageView>
                     <telerik:RadPageView ID="LogoPageView" runat="server">
                         <asp:Image ID="TitleLogoPreviewImage" runat="server" Visible="False" ClientIDMode="Static" Style="display:none" />
 
@@ -137,7 +185,7 @@
                                 runat="server" />
                         <asp:RequiredFieldValidator ID="RequiredFieldValidator7" Display="None" ControlToValidate="ExportWindowsSize"
                                 ErrorMessage="&quot;Export Window Size&quot; must not be blank." runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator8" Display="None" ControlToValidate="AutoImportEnabled"
+                        <asp:RequiredFieldValidator ID="RequiredFieldValidator8" Display="None" ControlToValidate="AutoImportQueryString"
                                 ErrorMessage="&quot;Automatically Import Query String&quot; must not be blank."
                                 runat="server" />
                         <asp:RequiredFieldValidator ID="RequiredFieldValidator9" Display="None" ControlToValidate="AutoImportSaved" ErrorMessage="&quot;Use Saved Settings&quot; must not be blank."
@@ -156,10 +204,6 @@
                                 runat="server" />
                         <asp:RequiredFieldValidator ID="RequiredFieldValidator15" Display="None" ControlToValidate="EmailAuthentication"
                                 ErrorMessage="Authentication must not be blank." runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator16" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator17" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator18" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator19" runat="server" />
 
                         <asp:RegularExpressionValidator ID="RegularExpressionValidator1" ValidationExpression="<%$AppSettings:UrlRegex%>"
                             ControlToValidate="BugReport" Display="Static" ErrorMessage="The URL for Titanium's error report must be valid."
@@ -215,50 +259,20 @@
                        <asp:RegularExpressionValidator ID="RegularExpressionValidator17" ValidationExpression="<%$AppSettings:HostRegex%>"
                             ControlToValidate="NewServer" Display="Static" ErrorMessage="The New Server address must be a valid hostname."
                                 runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator19" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator20" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator21" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator22" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator23" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator24" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator25" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator26" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator27" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator28" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator29" runat="server" />
                         <asp:RegularExpressionValidator ID="RegularExpressionValidator30" ValidationExpression="<%$AppSettings:HostRegex%>"
                             ControlToValidate="NewServer" Display="Static" ErrorMessage="The New Server address must be a valid hostname."
                                 runat="server" />
                        <asp:RegularExpressionValidator ID="RegularExpressionValidator31" ValidationExpression="<%$AppSettings:UrlRegex%>"
                             ControlToValidate="NewDataSource" Display="Static" ErrorMessage="The New Data Source must be a valid URL."
                                 runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator37" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator38" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator49" runat="server" />
 
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator21" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator22" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator23" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator24" runat="server" />
 
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator32" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator33" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator34" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator35" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator36" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator39" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator40" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator41" runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator42" runat="server" />
                         <asp:RegularExpressionValidator ID="RegularExpressionValidator43" ValidationExpression="<%$AppSettings:EmailRegex%>"
                             ControlToValidate="EmailSender" Display="Static" ErrorMessage="From email field needs to be valid."
                                 runat="server" />
                         <asp:RegularExpressionValidator ID="RegularExpressionValidator44" ValidationExpression="<%$AppSettings:EmailRegex%>"
                             ControlToValidate="EmailReplyTo" Display="Static" ErrorMessage="Email Reply-To field needs to be valid."
                                 runat="server" />
-                        <asp:RegularExpressionValidator ID="RegularExpressionValidator45" runat="server" />
                         <asp:RegularExpressionValidator ID="RegularExpressionValidator46" ValidationExpression="<%$AppSettings:HostRegex%>"
                             ControlToValidate="SmtpServer" Display="Static" ErrorMessage="Host Name field needs to be valid."
                                 runat="server" />
@@ -269,11 +283,6 @@
                             ControlToValidate="BugReport" Display="Static" ErrorMessage="The URL for Titanium's error report must be valid."
                                 runat="server" />
 
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator25" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator26" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator27" runat="server" />
-                        <asp:RequiredFieldValidator ID="RequiredFieldValidator28" runat="server" />
 
                         <br />
                     

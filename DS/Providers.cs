@@ -1,0 +1,49 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Data;
+using DS.Data;
+
+namespace DS.Providers
+{
+    public class CustomSetting
+    {
+        public string SettingName { get; set; }
+        public string SettingClass { get; set; }
+        public string DefaultValue { get; set; }
+        public bool IsMasked { get; set; }
+    }
+
+    public class CustomSettingCollection : Collection<CustomSetting>
+    {
+    }
+
+    public class ProviderBase
+    {
+        private readonly SqlCommon sqlCommon;
+
+        public ProviderBase(SqlCommon sqlCommon)
+        {
+            this.sqlCommon = sqlCommon;
+        }
+
+        // The settings the provider declares, from the CustomSettings table.
+        public CustomSettingCollection CustomSettings
+        {
+            get
+            {
+                CustomSettingCollection csc = new CustomSettingCollection();
+                foreach (DataRow row in sqlCommon.GetDataTable("SELECT SettingName, SettingClass, DefaultValue, IsMasked FROM CustomSettings").Rows)
+                {
+                    csc.Add(new CustomSetting
+                    {
+                        SettingName = Convert.ToString(row["SettingName"]),
+                        SettingClass = Convert.ToString(row["SettingClass"]),
+                        DefaultValue = Convert.ToString(row["DefaultValue"]),
+                        IsMasked = Convert.ToBoolean(row["IsMasked"])
+                    });
+                }
+                return csc;
+            }
+        }
+    }
+}
