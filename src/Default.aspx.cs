@@ -88,6 +88,7 @@ public partial class admin_systemsettings_default : DS.BasePage
 
                 switch (_CacheMetadata.ToLower())
                 {
+                    case "enabled":
                     case "true":
                         {
                             MetadataCacheDropdown.SelectedValue = "enabled";

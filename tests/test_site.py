@@ -24,13 +24,18 @@ def setUpModule():
     global site, server
     site = tempfile.mkdtemp()
     shutil.copytree(os.path.join(ROOT, 'src'), site, dirs_exist_ok=True, ignore=shutil.ignore_patterns('*.db'))
-    server = subprocess.Popen([os.path.join(ROOT, 'start.sh'), site, str(PORT)], start_new_session=True)
+    configure()
 
 
 def tearDownModule():
-    os.killpg(server.pid, signal.SIGTERM)
-    server.wait()
+    stop()
     shutil.rmtree(site)
+
+
+def stop():
+    if server:
+        os.killpg(server.pid, signal.SIGTERM)
+        server.wait()
 
 
 def fetch(path='', fields=None):
@@ -40,7 +45,7 @@ def fetch(path='', fields=None):
             return response.status, response.read().decode()
     except urllib.error.HTTPError as error:
         return error.code, error.read().decode()
-    except (urllib.error.URLError, ConnectionError):
+    except OSError:
         return None, ''
 
 
@@ -77,7 +82,9 @@ def post(button, **changes):
     """Loads the page, then clicks the button with the changed fields (None unchecks a box)."""
     fields = Form(fetch()[1]).fields
     fields.update(changes, __EVENTTARGET=button)
-    return fetch('', {k: v for k, v in fields.items() if v is not None})
+    answer = fetch('', {k: v for k, v in fields.items() if v is not None})
+    time.sleep(1)  # a save restarts the application (Global.asax); Mono drops requests for a moment meanwhile
+    return answer
 
 
 def settings():
@@ -85,7 +92,9 @@ def settings():
 
 
 def configure(**values):
-    """Gives the site the web.config of src/ with these appSettings (None removes one), once the site uses it."""
+    """(Re)starts the site with the web.config of src/ and these appSettings (None removes one)."""
+    global server
+    stop()
     tree = ET.parse(os.path.join(ROOT, 'src', 'web.config'))
     app = tree.find('appSettings')
     values['UsageTrackingCode'] = marker = 'code-%f' % time.time()
@@ -95,12 +104,12 @@ def configure(**values):
         if value is not None:
             ET.SubElement(app, 'add', key=key, value=value)
     path = os.path.join(site, 'web.config')
-    tree.write(path + '.new')
-    os.replace(path + '.new', path)
+    tree.write(path)
+    server = subprocess.Popen([os.path.join(ROOT, 'start.sh'), site, str(PORT)], start_new_session=True)
     deadline = time.time() + 120
     while marker not in fetch('?NewAdmin=1')[1]:
         if time.time() > deadline:
-            raise AssertionError('the site did not take the new settings')
+            raise AssertionError('the site did not start')
         time.sleep(1)
     return marker
 
@@ -169,16 +178,16 @@ class SettingsPageTest(unittest.TestCase):
                    'EnableTitleLogo', 'LogoEnable', 'ExportAutoDownload', 'AuthenticationlessResources')
         status, _ = post('SaveButton', DataSourceRestrictions='["hr"]', QuickResponsesProtection='closed',
                          Administrator='new@example.org', AutoImportQueryString='Multiple',
-                         MetadataCacheDropdown='MetaTempTables', **{name: 'on' for name in checked})
+                         MetadataCacheDropdown='enabled', **{name: 'on' for name in checked})
         self.assertEqual(status, 200)
         saved = settings()
         expected = dict({name: 'True' for name in checked}, MaintenanceMode='true', RestrictDataSources='["hr"]',
                         QuickResponsesProtection='closed', Administrator='new@example.org', AutoImportEnabled='Multiple',
-                        CacheMetadata='MetaTempTables', ErrorEmail='', ErrorEmail2='', ErrorEmail3='')
+                        CacheMetadata='enabled', ErrorEmail='', ErrorEmail2='', ErrorEmail3='')
         self.assertEqual({k: saved.get(k) for k in expected}, expected)
         fields = Form(fetch()[1]).fields
         self.assertEqual([fields.get(k) for k in ('MaintenanceMode', 'Administrator', 'AutoImportQueryString', 'MetadataCacheDropdown')],
-                         ['on', 'new@example.org', 'Multiple', 'MetaTempTables'])
+                         ['on', 'new@example.org', 'Multiple', 'enabled'])
 
     def test_save_and_close_saves_and_closes_the_dialog(self):
         configure()
