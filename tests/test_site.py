@@ -21,7 +21,7 @@ site = server = None
 
 
 def setUpModule():
-    global site, server
+    global site
     site = tempfile.mkdtemp()
     shutil.copytree(os.path.join(ROOT, 'src'), site, dirs_exist_ok=True, ignore=shutil.ignore_patterns('*.db'))
     configure()
@@ -105,7 +105,8 @@ def configure(**values):
             ET.SubElement(app, 'add', key=key, value=value)
     path = os.path.join(site, 'web.config')
     tree.write(path)
-    server = subprocess.Popen([os.path.join(ROOT, 'start.sh'), site, str(PORT)], start_new_session=True)
+    server = subprocess.Popen([os.path.join(ROOT, 'start.sh'), site, str(PORT)], start_new_session=True,
+                              stdout=subprocess.DEVNULL)
     deadline = time.time() + 120
     while marker not in fetch('?NewAdmin=1')[1]:
         if time.time() > deadline:
