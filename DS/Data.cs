@@ -44,11 +44,11 @@ namespace DS.Data
             }
         }
 
-        public int ExecuteNonQuery(string sql, params object[] values)
+        private void ExecuteNonQuery(string sql, params object[] values)
         {
             using (DbConnection connection = Open())
             {
-                return Command(connection, sql, values).ExecuteNonQuery();
+                Command(connection, sql, values).ExecuteNonQuery();
             }
         }
 

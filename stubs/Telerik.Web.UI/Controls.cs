@@ -58,7 +58,7 @@ namespace Telerik.Web.UI
             Name = name;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
     }
 
     public class EditorToolBar
