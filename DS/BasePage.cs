@@ -17,19 +17,24 @@ namespace DS
             providerBase = new ProviderBase(sqlCommon);
         }
 
-        protected string _Administrator { get { return WebConfigurationManager.AppSettings["Administrator"]; } }
-        protected string _AutoImportEnabled { get { return WebConfigurationManager.AppSettings["AutoImportEnabled"]; } }
-        protected string _CacheMetadata { get { return WebConfigurationManager.AppSettings["CacheMetadata"]; } }
-        protected string _EmailSender { get { return WebConfigurationManager.AppSettings["EmailSender"]; } }
-        protected string _EmailReplyTo { get { return WebConfigurationManager.AppSettings["EmailReplyTo"]; } }
-        protected string _SmtpServer { get { return WebConfigurationManager.AppSettings["SmtpServer"]; } }
-        protected string _SmtpPort { get { return WebConfigurationManager.AppSettings["SmtpPort"]; } }
-        protected string _SmtpSSL { get { return WebConfigurationManager.AppSettings["SmtpSSL"]; } }
-        protected string _SmtpUsername { get { return WebConfigurationManager.AppSettings["SmtpUsername"]; } }
-        protected string _SmtpPassword { get { return WebConfigurationManager.AppSettings["SmtpPassword"]; } }
-        protected string _LoginUsernameField { get { return WebConfigurationManager.AppSettings["LoginUsernameField"]; } }
-        protected string _EmailConfirmation { get { return WebConfigurationManager.AppSettings["EmailConfirmation"]; } }
-        protected string _EmailConfirmationSubject { get { return WebConfigurationManager.AppSettings["EmailConfirmationSubject"]; } }
+        private static string Setting(string key)
+        {
+            return WebConfigurationManager.AppSettings[key];
+        }
+
+        protected string _Administrator { get { return Setting("Administrator"); } }
+        protected string _AutoImportEnabled { get { return Setting("AutoImportEnabled"); } }
+        protected string _CacheMetadata { get { return Setting("CacheMetadata"); } }
+        protected string _EmailSender { get { return Setting("EmailSender"); } }
+        protected string _EmailReplyTo { get { return Setting("EmailReplyTo"); } }
+        protected string _SmtpServer { get { return Setting("SmtpServer"); } }
+        protected string _SmtpPort { get { return Setting("SmtpPort"); } }
+        protected string _SmtpSSL { get { return Setting("SmtpSSL"); } }
+        protected string _SmtpUsername { get { return Setting("SmtpUsername"); } }
+        protected string _SmtpPassword { get { return Setting("SmtpPassword"); } }
+        protected string _LoginUsernameField { get { return Setting("LoginUsernameField"); } }
+        protected string _EmailConfirmation { get { return Setting("EmailConfirmation"); } }
+        protected string _EmailConfirmationSubject { get { return Setting("EmailConfirmationSubject"); } }
 
         // Makes the browser call the page's own CloseModal() once the response has loaded.
         protected void CloseDialogWindow()

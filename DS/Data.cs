@@ -33,10 +33,10 @@ namespace DS.Data
             return command;
         }
 
-        public DataTable GetDataTable(string sql, params object[] values)
+        public DataTable GetDataTable(string sql)
         {
             using (DbConnection connection = Open())
-            using (DbDataReader reader = Command(connection, sql, values).ExecuteReader())
+            using (DbDataReader reader = Command(connection, sql, new object[0]).ExecuteReader())
             {
                 DataTable table = new DataTable();
                 table.Load(reader);
