@@ -46,6 +46,7 @@ public partial class admin_systemsettings_default : DS.BasePage
             AutoImportSaved.Checked = Convert.ToBoolean(settingsReader.GetValue("AutoImportSaved", typeof(bool)));
             LoginWithProvider.Checked = Convert.ToBoolean(settingsReader.GetValue("LoginWithProvider", typeof(bool)));
             MasksEnabled.Checked = Convert.ToBoolean(settingsReader.GetValue("MasksEnabled", typeof(bool)));
+            AutoRefreshQueryData.Checked = Convert.ToBoolean(settingsReader.GetValue("AutoRefreshQueryData", typeof(bool)));
             EnableTitleLogo.Checked = Convert.ToBoolean(settingsReader.GetValue("EnableTitleLogo", typeof(bool)));
             LogoEnable.Checked = Convert.ToBoolean(settingsReader.GetValue("LogoEnable", typeof(bool)));
             ExportAutoDownload.Checked = Convert.ToBoolean(settingsReader.GetValue("ExportAutoDownload", typeof(bool)));

@@ -128,16 +128,16 @@ class SettingsPageTest(unittest.TestCase):
     def test_page_shows_current_settings(self):
         code = configure(MaintenanceMode='true', RestrictDataSources='["sales"]', QuickResponsesProtection='locked',
                          Administrator='boss@example.org', AutoImportEnabled='multiple', CacheMetadata='true',
-                         AutoImportSaved='true', LoginWithProvider='true', MasksEnabled='true', EnableTitleLogo='true',
-                         LogoEnable='true', ExportAutoDownload='true', AuthenticationlessResources='true',
+                         AutoImportSaved='true', LoginWithProvider='true', MasksEnabled='true', AutoRefreshQueryData='true',
+                         EnableTitleLogo='true', LogoEnable='true', ExportAutoDownload='true', AuthenticationlessResources='true',
                          EmailSender='from@example.org', EmailReplyTo='reply@example.org', SmtpServer='mail.example.org',
                          SmtpPort='2525', SmtpSSL='true', SmtpUsername='mailer', SmtpPassword='secret',
                          EmailConfirmation='true,Welcome [UI]', EmailConfirmationSubject='Welcome',
                          LoginUsernameField='', TitleLogo='/logos/title.png', DialogLogo='')
         status, page = fetch()
         self.assertEqual(status, 200)
-        on = ('MaintenanceMode', 'AutoImportSaved', 'LoginWithProvider', 'MasksEnabled', 'EnableTitleLogo', 'LogoEnable',
-              'ExportAutoDownload', 'AuthenticationlessResources', 'EmailEnableSSL', 'SmtpEmailConfirmation')
+        on = ('MaintenanceMode', 'AutoImportSaved', 'LoginWithProvider', 'MasksEnabled', 'AutoRefreshQueryData', 'EnableTitleLogo',
+              'LogoEnable', 'ExportAutoDownload', 'AuthenticationlessResources', 'EmailEnableSSL', 'SmtpEmailConfirmation')
         expected = dict({name: 'on' for name in on}, DataSourceRestrictions='["sales"]', QuickResponsesProtection='locked',
                         Administrator='boss@example.org', OriginalAdministrator='boss@example.org',
                         AutoImportQueryString='Multiple', MetadataCacheDropdown='enabled', EmailSender='from@example.org',
