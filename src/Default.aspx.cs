@@ -58,8 +58,7 @@ public partial class admin_systemsettings_default : DS.BasePage
                 Administrator.Text = _Administrator;
                 OriginalAdministrator.Value = _Administrator;
 
-                string AutoImportEnabled = _AutoImportEnabled;
-                switch (AutoImportEnabled.ToLower())
+                switch (_AutoImportEnabled.ToLower())
                 {
                     case "true":
                         {
@@ -118,14 +117,12 @@ public partial class admin_systemsettings_default : DS.BasePage
                 EmailAuthentication.Text = _SmtpUsername;
                 EmailAuthenticationPassword.Text = _SmtpPassword;
 
-                string LoginUsernameField = _LoginUsernameField;
-                if (string.IsNullOrEmpty(LoginUsernameField))
+                if (string.IsNullOrEmpty(_LoginUsernameField))
                 {
                     LoginUsernameEditor.ToolBars[0].Buttons.Add(new EditorToolBarButton("RadEditorDynamicField"));
                 }
 
-                string EmailConfirmation = _EmailConfirmation;
-                string[] splitEmail = EmailConfirmation.Split(',');
+                string[] splitEmail = _EmailConfirmation.Split(',');
 
                 switch (splitEmail[0].ToLower().Trim())
                 {
@@ -280,8 +277,7 @@ public partial class admin_systemsettings_default : DS.BasePage
             settingsReader.SetValue("ErrorEmail", string.Empty);
             settingsReader.SetValue("ErrorEmail2", string.Empty);
             settingsReader.SetValue("ErrorEmail3", string.Empty);
-            CustomSettingCollection csc = providerBase.CustomSettings;
-            foreach (CustomSetting settingItem in csc)
+            foreach (CustomSetting settingItem in providerBase.CustomSettings)
             {
                 switch (settingItem.SettingClass)
                 {
