@@ -256,7 +256,7 @@ public partial class admin_systemsettings_default : DS.BasePage
                 AutoImportQueryString.SelectedValue = "False";
             }
 
-            settingsReader.SetValue("AutoImportEnabled", AutoImportQueryString.SelectedValue.ToString());
+            settingsReader.SetValue("AutoImportEnabled", AutoImportQueryString.SelectedValue);
             settingsReader.SetValue("AutoImportSaved", AutoImportSaved.Checked, typeof(bool));
             settingsReader.SetValue("LoginWithProvider", LoginWithProvider.Checked, typeof(bool));
             settingsReader.SetValue("MasksEnabled", MasksEnabled.Checked, typeof(bool));
@@ -268,7 +268,7 @@ public partial class admin_systemsettings_default : DS.BasePage
                 MetadataCacheDropdown.SelectedValue = "False";
             }
 
-            settingsReader.SetValue("CacheMetadata", MetadataCacheDropdown.SelectedValue.ToString());
+            settingsReader.SetValue("CacheMetadata", MetadataCacheDropdown.SelectedValue);
             settingsReader.SetValue("AutoRefreshQueryData", AutoRefreshQueryData.Checked, typeof(bool));
             settingsReader.SetValue("EnableTitleLogo", EnableTitleLogo.Checked, typeof(bool));
             settingsReader.SetValue("LogoEnable", LogoEnable.Checked, typeof(bool));
