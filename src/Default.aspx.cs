@@ -225,7 +225,7 @@ public partial class admin_systemsettings_default : DS.BasePage
             }
             else
             {
-                if (Convert.ToBoolean(settingsReader.GetValue("MaintenanceMode", typeof(System.Boolean))))
+                if (Convert.ToBoolean(settingsReader.GetValue("MaintenanceMode", typeof(bool))))
                 {
                     settingsReader.SetValue("MaintenanceMode", "false");
                 }
