@@ -31,10 +31,10 @@ namespace DS.Providers
         {
             get
             {
-                CustomSettingCollection csc = new CustomSettingCollection();
+                CustomSettingCollection settings = new CustomSettingCollection();
                 foreach (DataRow row in sqlCommon.GetDataTable("SELECT SettingName, SettingClass, DefaultValue, IsMasked FROM CustomSettings").Rows)
                 {
-                    csc.Add(new CustomSetting
+                    settings.Add(new CustomSetting
                     {
                         SettingName = Convert.ToString(row["SettingName"]),
                         SettingClass = Convert.ToString(row["SettingClass"]),
@@ -42,7 +42,7 @@ namespace DS.Providers
                         IsMasked = Convert.ToBoolean(row["IsMasked"])
                     });
                 }
-                return csc;
+                return settings;
             }
         }
     }
