@@ -13,10 +13,6 @@ namespace DS.Providers
         public bool IsMasked { get; set; }
     }
 
-    public class CustomSettingCollection : Collection<CustomSetting>
-    {
-    }
-
     public class ProviderBase
     {
         private readonly SqlCommon sqlCommon;
@@ -27,11 +23,11 @@ namespace DS.Providers
         }
 
         // The settings the provider declares, from the CustomSettings table.
-        public CustomSettingCollection CustomSettings
+        public Collection<CustomSetting> CustomSettings
         {
             get
             {
-                CustomSettingCollection settings = new CustomSettingCollection();
+                Collection<CustomSetting> settings = new Collection<CustomSetting>();
                 foreach (DataRow row in sqlCommon.GetDataTable("SELECT SettingName, SettingClass, DefaultValue, IsMasked FROM CustomSettings").Rows)
                 {
                     settings.Add(new CustomSetting
